@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Threading;
 using System.Xml;
 using Xunit;
 
@@ -23,8 +22,7 @@ namespace gccheck.Tests
                 nodes.Select(n => n.Name));
             foreach (string culture in new[] { "en-US", "de-DE", "fr-FR" })
             {
-                Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
-                foreach (XmlElement node in nodes.Take(13)) Double.Parse(node.InnerText);
+                foreach (XmlElement node in nodes.Take(13)) Double.Parse(node.InnerText, new CultureInfo(culture));
             }
             IPAddress.Parse(nodes[13].InnerText);
             Int32.Parse(nodes[14].InnerText);
