@@ -52,7 +52,11 @@ namespace gccheck
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             path = new gPath();
-            loadConfig();
+            if (!loadConfig())
+            {
+                Close();
+                return;
+            }
 
             //kinect
             sensor = KinectSensor.GetDefault();
@@ -114,7 +118,7 @@ namespace gccheck
             }
         }
 
-        private void loadConfig()
+        private bool loadConfig()
         {
             try
             {
@@ -173,9 +177,12 @@ namespace gccheck
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "config.xml");
+                return false;
             }
+            return true;
         }
 
         private bool isTracked(Body[] bodies)
