@@ -72,7 +72,7 @@ namespace gccheck
             sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             try
             {
-                sock.Connect(ipEnd);
+                sock.BeginConnect(ipEnd, new AsyncCallback(endConnect), sock);
             }
             catch (SocketException)
             {
@@ -210,10 +210,11 @@ namespace gccheck
             {
                 if (!sock.Connected)
                 {
+                    sock.Close();
                     ip = IPAddress.Parse(ipAdress);
                     ipEnd = new IPEndPoint(ip, portNum);
                     sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                    sock.Connect(ipEnd);
+                    sock.BeginConnect(ipEnd, new AsyncCallback(endConnect), sock);
                 }
             }
             catch (Exception)
@@ -242,7 +243,7 @@ namespace gccheck
                     ip = IPAddress.Parse(ipAdress);
                     ipEnd = new IPEndPoint(ip, portNum);
                     sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                    sock.Connect(ipEnd);
+                    sock.BeginConnect(ipEnd, new AsyncCallback(endConnect), sock);
                 }
             }
             catch (SocketException)
