@@ -44,7 +44,7 @@ namespace gSystemInfo
                 string[] list = Directory.GetFiles(path, gimage[i]);
                 for (int k = 0; k < list.Length; k++)
                 {
-                    returnList.Add(list[k]);
+                    if (!returnList.Contains(list[k])) returnList.Add(list[k]);
                 }
             }
             return returnList;
@@ -61,7 +61,7 @@ namespace gSystemInfo
                 string[] list = Directory.GetFiles(path, gcda[i]);
                 for (int k = 0; k < list.Length; k++)
                 {
-                    returnList.Add(list[k]);
+                    if (!returnList.Contains(list[k])) returnList.Add(list[k]);
                 }
             }
             return returnList;
