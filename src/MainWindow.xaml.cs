@@ -40,8 +40,6 @@ namespace gccheck
 
         Thread receiveThread;
 
-        static string sendString;
-
 
         public MainWindow()
         {
@@ -99,8 +97,7 @@ namespace gccheck
                         leaveTrigger = 0;
                         if (hoverTrigger == 1)
                         {
-                            sendString = "r";
-                            sendMessage(sendString);
+                            sendMessage("r");
                         }
                     }
                     else
@@ -110,8 +107,7 @@ namespace gccheck
                         hoverTrigger = 0;
                         if (leaveTrigger == 1)
                         {
-                            sendString = "l";
-                            sendMessage(sendString);
+                            sendMessage("l");
                         }
                     }
                 }
